@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public enum AdvertisementType
+{
+	NONE,
+	Admob,
+	Chartboost,
+	UnityAd,
+	AppLovin,
+	AdColony,
+	Vungle
+}

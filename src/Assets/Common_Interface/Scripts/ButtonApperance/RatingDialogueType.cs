@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public enum RatingDialogueType
+{
+	None,
+	DayBased,
+	LaunchCountBased,
+	EventBaseds
+}

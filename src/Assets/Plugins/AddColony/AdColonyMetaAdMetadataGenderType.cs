@@ -1,0 +1,9 @@
+namespace AdColony
+{
+	public enum AdMetadataGenderType
+	{
+		Unknown,
+		Male,
+		Female
+	}
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace AdColony
+{
+	public enum AdMetadataMaritalStatusType
+	{
+		Unknown,
+		Single,
+		Married
+	}
+}

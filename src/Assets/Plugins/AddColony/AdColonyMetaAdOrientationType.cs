@@ -1,0 +1,9 @@
+namespace AdColony
+{
+	public enum AdOrientationType
+	{
+		AdColonyOrientationPortrait,
+		AdColonyOrientationLandscape,
+		AdColonyOrientationAll
+	}
+}

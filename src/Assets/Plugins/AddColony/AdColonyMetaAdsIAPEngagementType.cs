@@ -1,0 +1,8 @@
+namespace AdColony
+{
+	public enum AdsIAPEngagementType
+	{
+		AdColonyIAPEngagementEndCard,
+		AdColonyIAPEngagementOverlay
+	}
+}
