@@ -151,7 +151,7 @@ namespace UnityEngine
 
 		internal static readonly List<Invocation> invokes = new List<Invocation>();
 		internal static double time;
-		public const float frameTime = 0.02f;
+		const float frameTime = 0.02f;
 
 		public static void Run(float seconds)
 		{
