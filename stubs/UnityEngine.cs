@@ -21,9 +21,6 @@ namespace UnityEngine
 				o.Kill();
 		}
 
-		public static T FindObjectOfType<T>() where T : Object =>
-			GameObject.scene.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>().FirstOrDefault();
-
 		internal virtual void Kill()
 		{
 			destroyed = true;

@@ -103,7 +103,7 @@ public class TruckGamePlay : MonoBehaviour
 		} else {
 			isFreeMode = false;
 		}
-		if ((PlayerPrefs.GetInt ("isNewEnvi") == 1)) {
+		if (PlayerPrefs.GetInt ("isNewEnvi") == 1) {
 			isNewEnvi = true;
 			newEnvironment.SetActive (true);
             if (oldEnvironment)
@@ -217,7 +217,6 @@ public class TruckGamePlay : MonoBehaviour
 	public void ControllSwitch()
 	{
 		
-		RCC_CarControllerV3 vehicle = FindObjectOfType<RCC_CarControllerV3>();
 		if (!isArrowControll) {
 			
 			RCC_Settings.Instance.useSteeringWheelForSteering = false;
@@ -383,9 +382,7 @@ public class TruckGamePlay : MonoBehaviour
 		string starCount = "Star" + LevelNo;
 
 
-		float c1 = (float)currenttarget;
-		float c2 = (float)maxtarget;
-		float percent = (c1 / c2) * 100;
+		float percent = (float)currenttarget / maxtarget * 100;
 		Debug.Log ("percent" + percent);
 	//First we will see if star count was previously saved.
 	int currentStars = PlayerPrefs.GetInt(starCount);
@@ -425,18 +422,17 @@ public class TruckGamePlay : MonoBehaviour
 		Time.timeScale = 0.00001f;
 		Debug.LogError ("Time scale is " + Time.timeScale);
 		lockFrom = PlayerPrefs.GetInt ("lockFrom");
-		int tmpLevel = LevelNo;
 
-		Debug.Log ("LevelNo " + tmpLevel);
-		if (lockFrom <= tmpLevel) {
+		Debug.Log ("LevelNo " + LevelNo);
+		if (lockFrom <= LevelNo) {
 			if (isNewEnvi) {
-				if (tmpLevel < 4) {
+				if (LevelNo < 4) {
 					lockFrom++;
 					PlayerPrefs.SetInt ("lockFrom", lockFrom);
 					Debug.Log ("lockFrom ++ ");
 				}
 			} else {
-				if (tmpLevel < 19) {
+				if (LevelNo < 19) {
 					lockFrom++;
 					PlayerPrefs.SetInt ("lockFrom", lockFrom);
 					Debug.Log ("lockFrom ++ ");
