@@ -272,10 +272,10 @@ public class TruckGamePlay : MonoBehaviour
 
 	public void DisSelectingVehicle()
 	{
-		InvokeRepeating("Stoppingehicle",0.1f,0.1f);
+		InvokeRepeating("StoppingVehicle",0.1f,0.1f);
 	}
 
-	void Stoppingehicle()
+	void StoppingVehicle()
 	{
 	}
 
@@ -374,9 +374,9 @@ public class TruckGamePlay : MonoBehaviour
 	void ShowGameComplete()
 	{
 		Invoke ("FinalGameComplete",1f);
-		MangingStars ();
+		ManagingStars ();
 	}
-	void MangingStars()
+	void ManagingStars()
 	{
 		
 		string starCount = "Star" + LevelNo;
